@@ -1,0 +1,87 @@
+using System.Diagnostics;
+using System.Windows;
+using System;
+using WinForms = System.Windows.Forms;
+using System.IO;
+
+namespace SGXLauncher
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        public App()
+        {
+            Process proc = new Process();
+            proc.StartInfo.FileName = WinForms.Application.StartupPath + "\\Setup.exe";
+
+            // Element 0 is this program's path, so the first passed-on argument is element 2; with
+            // two or fewer elements Setup is never started.
+            if (Environment.GetCommandLineArgs().Length > 2)
+            {
+                string[] splitargs = new string[Environment.GetCommandLineArgs().Length - 2];
+
+                for (int i = 0; i < splitargs.Length; i++)
+                {
+                    splitargs[i] = Environment.GetCommandLineArgs()[i + 2];
+                }
+
+                if (splitargs.Length > 0)
+                {
+                    try // to make sure directories exist
+                    {
+                        foreach (string str in splitargs)
+                        {
+                            if (str.ToLowerInvariant().Contains("--output="))
+                            {
+                                // Drops the first nine characters, the length of "--output=". This
+                                // only matches the argument if it begins with that prefix;
+                                // Contains also accepts it mid-string.
+                                string filepath = str.Remove(0, 9);
+                                FileInfo f = new FileInfo(filepath);
+                                // A bare file name still gets the current directory here.
+                                if (!f.Directory.Exists)
+                                {
+                                    Directory.CreateDirectory(f.Directory.FullName);
+                                }
+                            }
+                        }
+                    }
+                    catch { }
+
+                    string newargs = "";
+                    foreach (string str in splitargs)
+                    {
+                        newargs += QuoteArgument(str) + " ";
+                    }
+                    proc.StartInfo.Arguments = newargs;
+                }
+
+                proc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+
+                proc.Start();
+                proc.WaitForExit();
+            }
+            // Exits before any window from StartupUri is shown.
+            Environment.Exit(0);
+        }
+
+        private static string QuoteArgument(string arg)
+        {
+            // Empty or blank-free arguments pass unquoted; an empty one then vanishes from the
+            // command line.
+            if (string.IsNullOrEmpty(arg) || (arg.IndexOf(' ') < 0 && arg.IndexOf('\t') < 0 && arg.IndexOf('"') < 0))
+            {
+                return arg;
+            }
+            string escaped = arg.Replace("\"", "\\\"");
+            // Doubles a trailing backslash so it cannot escape the closing quote.
+            if (escaped.EndsWith("\\"))
+            {
+                escaped += "\\";
+            }
+            return "\"" + escaped + "\"";
+        }
+    }
+}
