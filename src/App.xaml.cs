@@ -16,15 +16,15 @@ namespace SGXLauncher
             Process proc = new Process();
             proc.StartInfo.FileName = WinForms.Application.StartupPath + "\\Setup.exe";
 
-            // Element 0 is this program's path, so the first passed-on argument is element 2; with
-            // two or fewer elements Setup is never started.
-            if (Environment.GetCommandLineArgs().Length > 2)
+            // Element 0 is this program's path, so the first passed-on argument is element 1; with
+            // no arguments Setup is never started.
+            if (Environment.GetCommandLineArgs().Length > 1)
             {
-                string[] splitargs = new string[Environment.GetCommandLineArgs().Length - 2];
+                string[] splitargs = new string[Environment.GetCommandLineArgs().Length - 1];
 
                 for (int i = 0; i < splitargs.Length; i++)
                 {
-                    splitargs[i] = Environment.GetCommandLineArgs()[i + 2];
+                    splitargs[i] = Environment.GetCommandLineArgs()[i + 1];
                 }
 
                 if (splitargs.Length > 0)
@@ -33,11 +33,11 @@ namespace SGXLauncher
                     {
                         foreach (string str in splitargs)
                         {
-                            if (str.ToLowerInvariant().Contains("--output="))
+                            if (str.ToLowerInvariant().StartsWith("--output="))
                             {
                                 // Drops the first nine characters, the length of "--output=". This
                                 // only matches the argument if it begins with that prefix;
-                                // Contains also accepts it mid-string.
+                                // StartsWith makes sure that it does.
                                 string filepath = str.Remove(0, 9);
                                 FileInfo f = new FileInfo(filepath);
                                 // A bare file name still gets the current directory here.
@@ -69,9 +69,9 @@ namespace SGXLauncher
 
         private static string QuoteArgument(string arg)
         {
-            // Empty or blank-free arguments pass unquoted; an empty one then vanishes from the
+            // Blank-free arguments pass unquoted; an empty one is quoted so that it stays on the
             // command line.
-            if (string.IsNullOrEmpty(arg) || (arg.IndexOf(' ') < 0 && arg.IndexOf('\t') < 0 && arg.IndexOf('"') < 0))
+            if (!string.IsNullOrEmpty(arg) && (arg.IndexOf(' ') < 0 && arg.IndexOf('\t') < 0 && arg.IndexOf('"') < 0))
             {
                 return arg;
             }
