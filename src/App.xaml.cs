@@ -3,6 +3,7 @@ using System.Windows;
 using System;
 using WinForms = System.Windows.Forms;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace SGXLauncher
 {
@@ -75,6 +76,9 @@ namespace SGXLauncher
             {
                 return arg;
             }
+            // Doubles each run of backslashes before a quote, and a trailing run but for its last
+            // backslash, which the check below doubles, so that none escapes a quote.
+            arg = Regex.Replace(arg, "\\\\+(?=\"|\\\\$)", m => m.Value + m.Value);
             string escaped = arg.Replace("\"", "\\\"");
             // Doubles a trailing backslash so it cannot escape the closing quote.
             if (escaped.EndsWith("\\"))
