@@ -78,7 +78,7 @@ namespace SGXLauncher
             }
             // Doubles each run of backslashes before a quote, and a trailing run but for its last
             // backslash, which the check below doubles, so that none escapes a quote.
-            arg = Regex.Replace(arg, "\\\\+(?=\"|\\\\$)", m => m.Value + m.Value);
+            arg = Regex.Replace(arg, "\\\\+(?=\"|\\\\\\z)", m => m.Value + m.Value);
             string escaped = arg.Replace("\"", "\\\"");
             // Doubles a trailing backslash so it cannot escape the closing quote.
             if (escaped.EndsWith("\\"))
